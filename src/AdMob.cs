@@ -1,0 +1,74 @@
+/*
+ * Shows ads through the Google Mobile Ads plugin. Start builds a top banner and an interstitial
+ * from the Android IDs and loads both with the same keyword-tagged request. PopUpInterstitial then
+ * decides on each call whether the interstitial appears, using a static count that survives scene
+ * loads and a per-instance flag.
+ */
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using GoogleMobileAds;
+using GoogleMobileAds.Api;
+
+public sealed class MonoPInvokeCallbackAttribute : Attribute
+{
+  public MonoPInvokeCallbackAttribute(Type type)
+  {   
+  }
+}
+
+public class AdMob : MonoBehaviour
+{
+  public string AndroidbannerId;
+  public string AndroidinterstitialId;
+  public string ApplebannerId;
+  public string AppleinterstitialId;
+	private BannerView bannerView;
+	private InterstitialAd interstitial;
+	private bool shown;
+	private static int shownInt;
+	private void Start()
+	{
+		string bannerID;
+		string interID;
+		bannerID = AndroidbannerId;
+		interID = AndroidinterstitialId;
+		this.bannerView = new BannerView(bannerID, AdSize.Banner, AdPosition.Top);
+		this.interstitial = new InterstitialAd(interID);
+		this.bannerView.LoadAd(this.CreateAdRequest());
+		this.interstitial.LoadAd(this.CreateAdRequest());
+	}
+	private void OnDestroy()
+	{
+		this.bannerView.Destroy();
+	}
+	private AdRequest CreateAdRequest()
+	{
+		AdRequest adRequest = new AdRequest.Builder()
+			.AddKeyword("game")
+			.TagForChildDirectedTreatment(false)
+			.AddExtra("color_bg", "9B30FF")
+			.Build();
+		return adRequest;
+	}
+	public void PopUpInterstitial()
+	{
+		// Each instance counts at most once. With a fresh instance per scene, the first five calls
+		// only count, the sixth to eighth show the ad, and the count then wraps to 0.
+		if (shownInt < 5 && !this.shown)
+		{
+			shownInt++;
+			this.shown = true;
+		}
+		if (shownInt >= 5 && shownInt < 8 && !this.shown)
+		{
+			this.interstitial.Show();
+			shownInt++;
+			this.shown = true;
+			if (shownInt == 8)
+			{
+				shownInt = 0;
+			}
+		}
+	}
+}

@@ -1,0 +1,89 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class PlayerController : MonoBehaviour {
+
+	Rigidbody rb;
+	float moveHorizontal;
+	Vector3 movement;
+	public GameObject mainCamera;
+	public float camBackwardOffset;
+	Vector3 touchPosition;
+	public float speedHorizontal;
+	public float speedForward;
+	float floorWidth=2;
+	int floor;
+	public float xMin;
+	public float xMax;
+	public float tilt;
+	float screenCenter;
+	Vector3 vc3;
+	float camPositionY;
+	float camPositionZ;
+	public GameObject explosionPrefab;
+	Vector3 targetPosition;
+	Quaternion targetRotation;
+	float floorTarget;
+	float tilt2;
+	float tilt3;
+
+	void Start(){
+		rb = this.gameObject.GetComponent<Rigidbody>();
+		targetPosition = transform.position;
+		targetRotation = Quaternion.identity;
+		mainCamera = GameObject.FindGameObjectWithTag ("MainCamera");
+		camPositionY = mainCamera.transform.position.y;
+		screenCenter = Screen.width / 2;
+
+	}
+
+	void Update(){
+		if(Input.touchCount>0)
+		if (Input.GetTouch(0).phase == TouchPhase.Began) {
+			touchPosition = Input.GetTouch(0).position;
+
+			if (touchPosition.x > screenCenter) {
+				floor++;
+				tilt3 = 90;
+			}
+			if (touchPosition.x < screenCenter) {
+				floor--;
+				tilt3 = -90;
+			}
+			floor=Mathf.Clamp(floor,-2,2);
+		}
+		floorTarget = floor * floorWidth;
+		targetPosition.x=Mathf.MoveTowards(targetPosition.x,floorTarget,speedHorizontal*Time.deltaTime);
+		tilt2 = floorTarget - targetPosition.x;
+		if (tilt2 == 0) tilt3 = 0;
+		targetRotation = Quaternion.RotateTowards (targetRotation, Quaternion.Euler (0, 0, -tilt3), 120 * Time.deltaTime);
+
+
+	}
+	void FixedUpdate () {
+		
+		targetPosition.z += speedForward * Time.deltaTime;
+		rb.MovePosition(targetPosition);
+		rb.MoveRotation (targetRotation);
+		camPositionZ = transform.position.z + camBackwardOffset;
+		vc3.Set (0, camPositionY, camPositionZ);
+		mainCamera.transform.position = vc3;
+	}
+
+	void OnTriggerEnter(Collider coll) {
+		if (coll.tag == "Score")
+		{
+				ScoreManager.AddPoint();
+
+		}
+		if (coll.tag == "Tower")
+		{
+			GameObject.FindGameObjectWithTag("GameManager").GetComponent<AudioSource>().Play();
+			EndGame.explosionInstance = (GameObject) Instantiate(explosionPrefab,this.gameObject.transform.position,this.gameObject.transform.rotation);
+			PlayerPrefs.Save ();
+			EndGame.dead = true;
+			EndGame.IsDead();
+		}
+	}
+
+
+}
