@@ -13,15 +13,15 @@ using System.Text.RegularExpressions;
 sealed class Game : IDisposable
 {
     readonly Process process;
-    public readonly string Folder;
+    readonly string folder;
     public string Screen { get; private set; }
 
     public Game(string folder = null)
     {
-        Folder = folder ?? Directory.CreateTempSubdirectory().FullName;
+        this.folder = folder ?? Directory.CreateTempSubdirectory().FullName;
         var start = new ProcessStartInfo("dotnet", typeof(Scenes).Assembly.Location)
         {
-            WorkingDirectory = Folder,
+            WorkingDirectory = this.folder,
             RedirectStandardInput = true,
             RedirectStandardOutput = true,
         };
@@ -48,13 +48,12 @@ sealed class Game : IDisposable
         return screen.ToString();
     }
 
-    /// <summary>Ends the input; returns what the program printed until it stopped.</summary>
-    public string End()
+    /// <summary>Ends the input, so that the program stops, and starts it again in the same folder.</summary>
+    public Game Restart()
     {
         process.StandardInput.Close();
-        string rest = process.StandardOutput.ReadToEnd();
         process.WaitForExit();
-        return rest;
+        return new Game(folder);
     }
 
     public bool Exited => process.WaitForExit(5000) && process.ExitCode == 0;

@@ -30,33 +30,23 @@ public class MenuJobs
     [Fact]
     public void TheStartScreenShowsTheBestScoreOfEarlierRuns()
     {
-        string folder;
-        using (var game = new Game())
-        {
-            folder = game.Folder;
-            Assert.Contains("text HighScoreDisplay: 0", game.Send("wait 3"));
-            game.Play().Steer("text ScoreText: 1");
-            game.Crash();
-            Assert.Contains("text HighScoreDisplay: 1", game.Send("wait 0.6", "press GoBackToStartScreen"));
-            game.End();
-        }
-        using var again = new Game(folder);
+        using var game = new Game();
+        Assert.Contains("text HighScoreDisplay: 0", game.Send("wait 3"));
+        game.Play().Steer("text ScoreText: 1");
+        game.Crash();
+        Assert.Contains("text HighScoreDisplay: 1", game.Send("wait 0.6", "press GoBackToStartScreen"));
+        using var again = game.Restart();
         Assert.Contains("text HighScoreDisplay: 1", again.Send("wait 3"));
     }
 
     [Fact]
     public void ConfirmStartsTheRoundWithAnOpenCharacterOnly()
     {
-        string folder;
-        using (var game = new Game())
-        {
-            folder = game.Folder;
-            game.Send("wait 3", "press ToggleLeft", "press ToggleLeft");
-            Assert.StartsWith("scene: Start", game.Send("press ConfirmBTN"));
-            Assert.Contains("player Character2(Clone)", game.Send("press ToggleLeft", "press ConfirmBTN"));
-            game.End();
-        }
-        using var again = new Game(folder);
+        using var game = new Game();
+        game.Send("wait 3", "press ToggleLeft", "press ToggleLeft");
+        Assert.StartsWith("scene: Start", game.Send("press ConfirmBTN"));
+        Assert.Contains("player Character2(Clone)", game.Send("press ToggleLeft", "press ConfirmBTN"));
+        using var again = game.Restart();
         Assert.Contains("shows: Character2,", again.Send("wait 3"));
     }
 

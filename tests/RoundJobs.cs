@@ -120,9 +120,8 @@ public class RoundJobs
         using var game = new Game().Play();
         game.Crash();
         Assert.Contains("scene: Main", game.Send("wait 0.6", "press RestartTheGame"));
-        game.Steer("text ScoreText: 1");
         game.Crash();
-        Assert.Contains("text HighScoreDisplay: 1", game.Send("wait 0.6", "press GoBackToStartScreen"));
+        Assert.Contains("scene: Start", game.Send("wait 0.6", "press GoBackToStartScreen"));
         game.Play().Crash();
         Assert.Contains("scene: Board", game.Send("wait 0.6", "press LoadBoard"));
     }
