@@ -17,7 +17,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float fixedStep = 0.02f;
+        const float FixedStep = 0.02f;
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<(GameObject target, double due)> destroys = new List<(GameObject, double)>();
         static readonly List<(MonoBehaviour owner, IEnumerator routine, double due)> routines = new List<(MonoBehaviour, IEnumerator, double)>();
@@ -44,11 +44,11 @@ namespace UnityEngine
         {
             StartNew();
             gameTime += seconds * Time.timeScale;
-            while (fixedTime + fixedStep <= gameTime + 1e-6)
+            while (fixedTime + FixedStep <= gameTime + 1e-6)
             {
-                fixedTime += fixedStep;
+                fixedTime += FixedStep;
                 Time.time = (float)fixedTime;
-                Time.deltaTime = fixedStep;
+                Time.deltaTime = FixedStep;
                 Send("FixedUpdate");
                 CheckTriggers();
                 StartNew();
