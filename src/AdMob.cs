@@ -41,6 +41,7 @@ public class AdMob : MonoBehaviour
 	private void OnDestroy()
 	{
 		this.bannerView.Destroy();
+		this.interstitial.Destroy();
 	}
 	private AdRequest CreateAdRequest()
 	{

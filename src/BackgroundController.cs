@@ -24,7 +24,8 @@ public class BackgroundController : MonoBehaviour
 	{
 		this.bottomColor = RowFloorColors.bottomColor;
 		if (this.bottomColor.r != BackgroundController.currentColor.r
-			&& this.bottomColor.g != BackgroundController.currentColor.g)
+			|| this.bottomColor.g != BackgroundController.currentColor.g
+			|| this.bottomColor.b != BackgroundController.currentColor.b)
 		{
 			Material material = GetComponent<Renderer>().material;
 			BackgroundController.currentColor = (Color32)GetComponent<Renderer>().material.GetColor("_Color2");

@@ -86,6 +86,12 @@ namespace GoogleMobileAds.Api
             ShownCount++;
             Console.WriteLine($"(ad) interstitial {adUnitId} shown, {ShownCount} so far");
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+            Console.WriteLine($"(ad) interstitial {adUnitId} destroyed");
+        }
     }
 
     public class AdFailedToLoadEventArgs : EventArgs

@@ -148,7 +148,7 @@ public class RoundJobs
         {
             game.Crash();
             Assert.Equal(round == 6, game.Send("wait 0.6").Contains("(ad) interstitial interstitial-unit shown"));
-            if (round < 6) game.Send("press RestartTheGame");
+            if (round < 6) Assert.Contains("(ad) interstitial interstitial-unit destroyed", game.Send("press RestartTheGame"));
         }
         Assert.Contains("(ad) banner banner-unit destroyed", game.Send("press LoadBoard"));
     }
