@@ -28,7 +28,7 @@ public class BackgroundController : MonoBehaviour
 			|| this.bottomColor.b != BackgroundController.currentColor.b)
 		{
 			Material material = GetComponent<Renderer>().material;
-			BackgroundController.currentColor = (Color32)GetComponent<Renderer>().material.GetColor("_Color2");
+			BackgroundController.currentColor = material.GetColor("_Color2");
 			// Lerping by Time.deltaTime * 4 closes a fraction of the remaining gap each frame,
 			// about 0.067 at 60 fps, so the colour eases in rather than jumping.
 			material.SetColor("_Color2", Color.Lerp(BackgroundController.currentColor, this.bottomColor, Time.deltaTime * 4f));

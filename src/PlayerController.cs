@@ -78,7 +78,7 @@ public class PlayerController : MonoBehaviour {
 		if (coll.tag == "Tower")
 		{
 			GameObject.FindGameObjectWithTag("GameManager").GetComponent<AudioSource>().Play();
-			EndGame.explosionInstance = (GameObject) Instantiate(explosionPrefab,this.gameObject.transform.position,this.gameObject.transform.rotation);
+			EndGame.explosionInstance = Instantiate(explosionPrefab,this.gameObject.transform.position,this.gameObject.transform.rotation);
 			PlayerPrefs.Save ();
 			EndGame.dead = true;
 			EndGame.IsDead();
