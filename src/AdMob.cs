@@ -29,12 +29,8 @@ public class AdMob : MonoBehaviour
 	private static int shownInt;
 	private void Start()
 	{
-		string bannerID;
-		string interID;
-		bannerID = AndroidbannerId;
-		interID = AndroidinterstitialId;
-		this.bannerView = new BannerView(bannerID, AdSize.Banner, AdPosition.Top);
-		this.interstitial = new InterstitialAd(interID);
+		this.bannerView = new BannerView(AndroidbannerId, AdSize.Banner, AdPosition.Top);
+		this.interstitial = new InterstitialAd(AndroidinterstitialId);
 		this.bannerView.LoadAd(this.CreateAdRequest());
 		this.interstitial.LoadAd(this.CreateAdRequest());
 	}

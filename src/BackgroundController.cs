@@ -11,7 +11,6 @@ public class BackgroundController : MonoBehaviour
 	private Color32 bottomColor;
 	private float positionZ;
 	private float positionY;
-	private Vector3 vc3;
 	public void Start()
 	{
 		this.positionY = base.gameObject.transform.position.y;
@@ -37,7 +36,6 @@ public class BackgroundController : MonoBehaviour
 	private void FixedUpdate()
 	{
 		this.positionZ = StartGame.Player.transform.position.z;
-		this.vc3 = new Vector3(0f, this.positionY, this.positionZ);
-		base.transform.position = this.vc3;
+		base.transform.position = new Vector3(0f, this.positionY, this.positionZ);
 	}
 }

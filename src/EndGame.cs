@@ -36,8 +36,7 @@ public class EndGame : MonoBehaviour
 		this.playerObj = GameObject.FindGameObjectWithTag("Player");
 		EndGame.dead = false;
 		Time.timeScale = 1f;
-		GameObject gameObject = GameObject.Find("RestartScreen");
-		this.RestartScreenUI = gameObject.GetComponent<Canvas>();
+		this.RestartScreenUI = GameObject.Find("RestartScreen").GetComponent<Canvas>();
 	}
 	private void Update()
 	{
@@ -51,7 +50,7 @@ public class EndGame : MonoBehaviour
 			if (this.deathCoolDown <= 0f)
 			{
 				UnityEngine.Object.Destroy(EndGame.explosionInstance);
-				this.RestartScreenUI.GetComponent<Canvas>().enabled = true;
+				this.RestartScreenUI.enabled = true;
 				this.pauseBTN.SetActive(false);
 				this.resumeBTN.SetActive(false);
 				Time.timeScale = 0f;

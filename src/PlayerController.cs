@@ -16,7 +16,6 @@ public class PlayerController : MonoBehaviour {
 	public float xMax;
 	public float tilt;
 	float screenCenter;
-	Vector3 vc3;
 	float camPositionY;
 	float camPositionZ;
 	public GameObject explosionPrefab;
@@ -65,8 +64,7 @@ public class PlayerController : MonoBehaviour {
 		rb.MovePosition(targetPosition);
 		rb.MoveRotation (targetRotation);
 		camPositionZ = transform.position.z + camBackwardOffset;
-		vc3.Set (0, camPositionY, camPositionZ);
-		mainCamera.transform.position = vc3;
+		mainCamera.transform.position = new Vector3 (0, camPositionY, camPositionZ);
 	}
 
 	void OnTriggerEnter(Collider coll) {
