@@ -26,7 +26,7 @@ public class AdMob : MonoBehaviour
 	private BannerView bannerView;
 	private InterstitialAd interstitial;
 	private bool shown;
-	private static int shownInt;
+	private static int popUpCount;
 	private void Start()
 	{
 		this.bannerView = new BannerView(AndroidbannerId, AdSize.Banner, AdPosition.Top);
@@ -52,19 +52,19 @@ public class AdMob : MonoBehaviour
 	{
 		// Each instance counts at most once. With a fresh instance per scene, the first five calls
 		// only count, the sixth to eighth show the ad, and the count then wraps to 0.
-		if (shownInt < 5 && !this.shown)
+		if (popUpCount < 5 && !this.shown)
 		{
-			shownInt++;
+			popUpCount++;
 			this.shown = true;
 		}
-		if (shownInt >= 5 && shownInt < 8 && !this.shown)
+		if (popUpCount >= 5 && popUpCount < 8 && !this.shown)
 		{
 			this.interstitial.Show();
-			shownInt++;
+			popUpCount++;
 			this.shown = true;
-			if (shownInt == 8)
+			if (popUpCount == 8)
 			{
-				shownInt = 0;
+				popUpCount = 0;
 			}
 		}
 	}

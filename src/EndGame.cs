@@ -66,7 +66,7 @@ public class EndGame : MonoBehaviour
 			}
 		}
 	}
-	public static void IsDead()
+	public static void HidePlayer()
 	{
 		StartGame.Player.SetActive(false);
 	}

@@ -22,8 +22,8 @@ public class PlayerController : MonoBehaviour {
 	Vector3 targetPosition;
 	Quaternion targetRotation;
 	float floorTarget;
-	float tilt2;
-	float tilt3;
+	float distanceToFloorTarget;
+	float targetTilt;
 
 	void Start(){
 		rb = this.gameObject.GetComponent<Rigidbody>();
@@ -42,19 +42,19 @@ public class PlayerController : MonoBehaviour {
 
 			if (touchPosition.x > screenCenter) {
 				floor++;
-				tilt3 = 90;
+				targetTilt = 90;
 			}
 			if (touchPosition.x < screenCenter) {
 				floor--;
-				tilt3 = -90;
+				targetTilt = -90;
 			}
 			floor=Mathf.Clamp(floor,-2,2);
 		}
 		floorTarget = floor * floorWidth;
 		targetPosition.x=Mathf.MoveTowards(targetPosition.x,floorTarget,speedHorizontal*Time.deltaTime);
-		tilt2 = floorTarget - targetPosition.x;
-		if (tilt2 == 0) tilt3 = 0;
-		targetRotation = Quaternion.RotateTowards (targetRotation, Quaternion.Euler (0, 0, -tilt3), 120 * Time.deltaTime);
+		distanceToFloorTarget = floorTarget - targetPosition.x;
+		if (distanceToFloorTarget == 0) targetTilt = 0;
+		targetRotation = Quaternion.RotateTowards (targetRotation, Quaternion.Euler (0, 0, -targetTilt), 120 * Time.deltaTime);
 
 
 	}
@@ -79,7 +79,7 @@ public class PlayerController : MonoBehaviour {
 			EndGame.explosionInstance = Instantiate(explosionPrefab,this.gameObject.transform.position,this.gameObject.transform.rotation);
 			PlayerPrefs.Save ();
 			EndGame.dead = true;
-			EndGame.IsDead();
+			EndGame.HidePlayer();
 		}
 	}
 

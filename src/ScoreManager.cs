@@ -19,11 +19,11 @@ public class ScoreManager : MonoBehaviour {
     static public void AddPoint()
     {
 
-        instance.StaticAddPoint();
+        instance.InstanceAddPoint();
 
     }
 
-    void StaticAddPoint()
+    void InstanceAddPoint()
     {
 
         if(EndGame.dead) { return; }

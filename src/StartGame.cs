@@ -15,10 +15,10 @@ public class StartGame : MonoBehaviour {
     private void Awake()
     {
         instructions.SetActive(false);
-        IsAlreadyPlayed();
+        ShowInstructionsOnFirstPlay();
     }
 
-    void IsAlreadyPlayed()
+    void ShowInstructionsOnFirstPlay()
     {
         if (firstTimeToPlay)
         {
