@@ -1,4 +1,4 @@
-/* Jobs 1 to 7 of shared/JOBS.md, through the start program. */
+/* The menus, through the start program: splash, start screen, characters, mute, story and quit. */
 using Xunit;
 
 public class MenuJobs

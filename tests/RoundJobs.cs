@@ -1,4 +1,4 @@
-/* Jobs 8 to 18 of shared/JOBS.md, through the start program. */
+/* The round, through the start program: instructions, lanes, score, track, crash, pause, restart, sharing and ads. */
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
