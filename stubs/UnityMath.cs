@@ -81,10 +81,10 @@ namespace UnityEngine
         public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
         {
             float dot = from.x * to.x + from.y * to.y + from.z * to.z + from.w * to.w;
-            double angle = 2.0 * Math.Acos(Math.Min(Math.Abs(dot), 1f)) * 180.0 / Math.PI;
+            double theta = Math.Acos(Math.Min(Math.Abs(dot), 1f)), angle = 2.0 * theta * 180.0 / Math.PI;
             if (angle <= maxDegreesDelta) return to;
             if (dot < 0f) to = new Quaternion(-to.x, -to.y, -to.z, -to.w);
-            double theta = Math.Acos(Math.Min(Math.Abs(dot), 1f)), t = maxDegreesDelta / angle;
+            double t = maxDegreesDelta / angle;
             float a = (float)(Math.Sin((1 - t) * theta) / Math.Sin(theta)), b = (float)(Math.Sin(t * theta) / Math.Sin(theta));
             return new Quaternion(a * from.x + b * to.x, a * from.y + b * to.y, a * from.z + b * to.z, a * from.w + b * to.w);
         }
